@@ -35,7 +35,7 @@ public class Agente : MonoBehaviour
 
     private void Update()
     {
-        if (!win)
+        if (!win && activar)
         {
             agent.SetDestination(target.position);
         }

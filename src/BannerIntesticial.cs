@@ -40,7 +40,7 @@ public class BannerIntesticial : MonoBehaviour
     
     public void KillAdd()
     {
-        
+        interstitial.Destroy();
     }
     
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MusicManager : MonoBehaviour
 {
-    private AudioClip neblinaSound;
+    public AudioClip neblinaSound;
 
     void PlayNeblinaSound()
     {
