@@ -23,11 +23,8 @@ namespace UnityEngine
             return copy as T;
         }
 
-        public static void Destroy(Object obj, float t = 0)
-        {
-            if (t > 0) Engine.destroys.Add((obj as GameObject, Time.time + t));
-            else Engine.Remove(obj as GameObject);
-        }
+        // As in Unity, the object goes once this frame's scripts have run, or after t seconds.
+        public static void Destroy(Object obj, float t = 0) => Engine.destroys.Add((obj as GameObject, Time.time + t));
 
         public static void DontDestroyOnLoad(Object target)
         {
