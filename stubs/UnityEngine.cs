@@ -99,12 +99,7 @@ namespace UnityEngine
         internal Component Copy() => (Component)MemberwiseClone();
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         public static void print(object message) => Console.WriteLine(message);
 
@@ -150,8 +145,7 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
-        public static Color green => new Color { g = 1, a = 1 };
+        public static Color green => new Color();
     }
 
     public static class Time
@@ -202,10 +196,10 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1, drag;
+        public float drag;
 
-        // One physics step of Unity's default 0.02 s.
-        public void AddForce(Vector3 force) => velocity += force * (0.02f / mass);
+        // One physics step of Unity's default 0.02 s, on a mass of 1.
+        public void AddForce(Vector3 force) => velocity += force * 0.02f;
     }
 
     public class AudioClip : Object
@@ -213,7 +207,7 @@ namespace UnityEngine
         public float length;
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public static readonly List<AudioClip> played = new List<AudioClip>(); // host reads and clears it
         public AudioClip clip;
@@ -234,7 +228,7 @@ namespace UnityEngine
         public void Stop() => isPlaying = false;
     }
 
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         public string state { get; private set; } // host
         public void Play(string stateName) => state = stateName;
@@ -255,7 +249,7 @@ namespace UnityEngine
         internal static void Clear() { clicked = false; pressed = null; }
     }
 
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         public static Camera main => Engine.scene.Find(o => o.activeSelf && o.GetComponent<Camera>() != null)?.GetComponent<Camera>();
 

@@ -17,7 +17,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.AI
 {
-    public class NavMeshAgent : Behaviour
+    public class NavMeshAgent : Component
     {
         public float speed = 3.5f;
         public Vector3 destination { get; private set; }
