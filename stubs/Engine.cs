@@ -49,7 +49,7 @@ namespace UnityEngine
                 else if (m.gameObject.activeSelf) { starting.Remove(m); Call(m, "Start"); }
             foreach (var o in scene.ToArray())
                 foreach (var m in o.GetComponents<MonoBehaviour>())
-                    if (o.inScene && o.activeSelf && !starting.Contains(m)) Call(m, "Update");
+                    if (o.activeSelf && !starting.Contains(m)) Call(m, "Update");
             foreach (var r in routines.ToArray())
             {
                 if (!r.owner.gameObject.inScene || !r.owner.gameObject.activeSelf) routines.Remove(r);
