@@ -28,8 +28,7 @@ public class HistoriaTests
     [Fact]
     public void BotonLoadsFlappy()
     {
-        Scenes.Load("Historia");
-        Engine.Frame();
+        Start("Historia");
         Send("Boton", "Iniciar");
         Assert.Equal("Flappy", Scenes.Current);
         Assert.Null(O("Historia"));
@@ -60,16 +59,10 @@ public class HistoriaTests
 
 public class FlappyTests
 {
-    static void Load()
-    {
-        Scenes.Load("Flappy");
-        Engine.Frame();
-    }
-
     [Fact]
     public void LetrasTypesOneLetterATick()
     {
-        Load();
+        Start("Flappy");
         Engine.Run(0.1f);
         Assert.Equal("O", C<Text>("Letras").text);
         Engine.Run(0.12f);
@@ -79,7 +72,7 @@ public class FlappyTests
     [Fact]
     public void BrainHitsKnocksAndAloneWinsTheGame()
     {
-        Load();
+        Start("Flappy");
         Until(() => C<Animator>("Brain").state == "brain golpea");
         Assert.True(Vector3.Distance(O("Brain").transform.position, O("Heart").transform.position) <= 2);
         Assert.NotEqual("Time to work!", C<Text>("Chat").text);
@@ -100,7 +93,7 @@ public class FlappyTests
     [Fact]
     public void ClickOnHeartShootsItCratesBreakAndAfterWinClicksDoNothing()
     {
-        Load();
+        Start("Flappy");
         Click(2, 2);
         var laser = C<LineRenderer>("Main Camera");
         Assert.True(laser.enabled);
@@ -134,7 +127,7 @@ public class FlappyTests
     [Fact]
     public void ClickOnPisoDropsACrateThatTheBrainKnocksAway()
     {
-        Load();
+        Start("Flappy");
         Click(-3, -3);
         Assert.Equal(1f, O("Barra").transform.localScale.x);
         Assert.Equal(2, AudioSource.played.Count(c => c.name == "sonidoLaser"));
@@ -153,7 +146,7 @@ public class FlappyTests
     [InlineData(0, -20, 0, -7.9f, 180)]
     public void HeartSplatsEachWall(float vx, float vz, float x, float z, float turn)
     {
-        Load();
+        Start("Flappy");
         C<UnityEngine.AI.NavMeshAgent>("Brain").speed = 0;
         O("Heart").transform.position = new Vector3(0, 1, 0);
         C<Rigidbody>("Heart").velocity = new Vector3(vx, 0, vz);
@@ -170,8 +163,7 @@ public class FlappyTests
     [Fact]
     public void HeartThudsOnPisoAndCajasAndLeavingRojoRearmsTheBrain()
     {
-        Scenes.Load("Flappy");
-        Engine.Frame();
+        Start("Flappy");
         var thud = C<ColisionHeart>("Heart").golpeSound;
         Assert.Contains(thud, AudioSource.played);
         C<UnityEngine.AI.NavMeshAgent>("Brain").speed = 0;
@@ -191,7 +183,7 @@ public class FlappyTests
     [Fact]
     public void DesactivaStopsTheBrainRetargetingAndActivaResumesIt()
     {
-        Load();
+        Start("Flappy");
         Send("Brain", "Desactiva");
         O("Heart").transform.position = new Vector3(-6, 1, 6);
         Engine.Run(5);
@@ -227,8 +219,7 @@ public class LaserTests
     [Fact]
     public void LaserBallClicksAndAgents()
     {
-        Scenes.Load("Laser");
-        Engine.Frame();
+        Start("Laser");
         AudioSource.played.Clear();
         Input.Press("x");
         Engine.Frame();
@@ -272,8 +263,7 @@ public class AdTests
     [Fact]
     public void BannersShowAtTheBottomStayAcrossLoadsAndKillAddDestroysOne()
     {
-        Scenes.Load("Historia");
-        Engine.Frame();
+        Start("Historia");
         var wrapper = C<BannerWrapper>("Banner").bannerView;
         Assert.True(wrapper.Shown);
         Assert.Equal(AdPosition.Bottom, wrapper.position);
@@ -290,8 +280,7 @@ public class AdTests
     [Fact]
     public void FinishInterstitialShowsOnceAndKillAddRemovesIt()
     {
-        Scenes.Load("Finish");
-        Engine.Frame();
+        Start("Finish");
         var ad = C<BannerIntesticial>("Banner").interstitial;
         Assert.True(ad.IsLoaded() && ad.Shown);
         Send("Banner", "KillAdd");

@@ -13,6 +13,13 @@ static class Play
     public static T C<T>(string name) => O(name).GetComponent<T>();
     public static bool Played(string clip) => AudioSource.played.Any(c => c.name == clip);
 
+    /// <summary>Loads the scene and runs its first frame, where the scripts start.</summary>
+    public static void Start(string scene)
+    {
+        Scenes.Load(scene);
+        Engine.Frame();
+    }
+
     public static void Click(float x, float y)
     {
         Input.Click(x, y);

@@ -9,8 +9,7 @@ public class RuleTests
     [Fact]
     public void ChatBrainPicksOnlyFilledLines()
     {
-        Scenes.Load("Flappy");
-        Engine.Frame();
+        Start("Flappy");
         var lines = Enumerable.Range(0, 1000).Select(_ => { O("Chat").SendMessage("Mensaje"); return C<Text>("Chat").text; }).ToList();
         Assert.DoesNotContain(null, lines);
         Assert.Equal(34, lines.Distinct().Count());
@@ -19,8 +18,7 @@ public class RuleTests
     [Fact]
     public void OnlyTheBrainPushesACrate()
     {
-        Scenes.Load("Flappy");
-        Engine.Frame();
+        Start("Flappy");
         C<UnityEngine.AI.NavMeshAgent>("Brain").speed = 0;
         Click(2, 1);
         Engine.Run(0.2f);
