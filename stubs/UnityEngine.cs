@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -78,7 +79,7 @@ namespace UnityEngine
         }
 
         // host
-        public static GameObject Find(string name) => Engine.scene.Find(o => o.name == name && o.activeSelf);
+        public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name);
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -250,7 +251,7 @@ namespace UnityEngine
 
     public class Camera : Component
     {
-        public static Camera main => Engine.scene.Find(o => o.activeSelf && o.GetComponent<Camera>() != null)?.GetComponent<Camera>();
+        public static Camera main => Engine.Objects.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
         // A plain top-down view: screen (x, y) is world (x, z), seen from the camera's height.
         public Ray ScreenPointToRay(Vector3 pos) => new Ray(new Vector3(pos.x, transform.position.y, pos.y), new Vector3(0, -1, 0));
