@@ -50,7 +50,7 @@ public class Agente : MonoBehaviour
             brainAnimacion.SendMessage("Ataca");
             // Each hit shrinks the bar by 0.02, so about 50 hits empty it.
             damage += 0.02f;
-            barraHeart.transform.localScale = new Vector3(1-damage, 1, 1);
+            barraHeart.transform.localScale = new Vector3(Mathf.Max(0, 1-damage), 1, 1);
 
             // The !win check matters because RetardoOver sets win before its first yield, so later
             // hits cannot start a second victory sequence.

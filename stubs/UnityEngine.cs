@@ -154,6 +154,11 @@ namespace UnityEngine
         public static float deltaTime => 0.02f;
     }
 
+    public static class Mathf
+    {
+        public static float Max(float a, float b) => Math.Max(a, b);
+    }
+
     public static class Random
     {
         static readonly System.Random random = new System.Random();

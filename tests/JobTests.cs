@@ -86,6 +86,7 @@ public class FlappyTests
         Assert.Equal(0f, O("Barra").transform.localScale.x);
         Assert.True(Vector3.Distance(O("Heart").transform.position, O("ChispasWinner(Clone)").transform.position) < 1);
         Assert.Equal(2f, Until(() => O("Win") != null) - won, 1);
+        Assert.Equal(0f, O("Barra").transform.localScale.x); // hits after the win leave the bar empty
         Assert.Equal(5f, Until(() => Scenes.Current == "Finish") - won, 1);
         Assert.Single(AudioSource.played, c => c.name == "sonidoWin");
     }
