@@ -58,8 +58,8 @@ public class RaycastObjetos : MonoBehaviour {
                         {
                             // Sets the bar to exactly empty rather than 1 - damage.
                             barraHeart.transform.localScale = new Vector3(0, 1, 1);
-                            GameObject garrafaGigante = Instantiate(chispasWinner, heart.transform.position, Quaternion.identity);
-                            Destroy(garrafaGigante, 4);
+                            GameObject newChispasWinner = Instantiate(chispasWinner, heart.transform.position, Quaternion.identity);
+                            Destroy(newChispasWinner, 4);
                             StartCoroutine(RetardoOver());
                         }
                     }
