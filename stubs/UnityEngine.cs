@@ -204,7 +204,7 @@ namespace UnityEngine
         public float drag;
 
         // One physics step of Unity's default 0.02 s, on a mass of 1.
-        public void AddForce(Vector3 force) => velocity += force * 0.02f;
+        public void AddForce(Vector3 force) => velocity += force * Time.deltaTime;
     }
 
     public class AudioClip : Object
